@@ -55,7 +55,7 @@ namespace Geld_zum_Fenster_raus
                     Console.WriteLine("");
                     Console.WriteLine("noch eine Berechnung (j/n)");
                     //Wert einlesen
-                    char_entscheidung = Convert.ToChar(Console.ReadKey().KeyChar);
+                    char_entscheidung = Console.ReadKey().KeyChar;
                     switch (char.ToLower(char_entscheidung))
                     {
                         case 'j':

@@ -104,7 +104,7 @@ namespace WunschCalc
                 {
                     Console.WriteLine();
                     Console.WriteLine("noch eine Berechnung (j/n)");
-                    JaNein = Convert.ToChar(Console.ReadKey().KeyChar);
+                    JaNein = Console.ReadKey().KeyChar;
                     // Lowercasing lets 'J' and 'N' count as well.
                     switch (Char.ToLower(JaNein))
                     {
