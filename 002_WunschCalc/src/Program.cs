@@ -72,7 +72,7 @@ namespace WunschCalc
                             if (y == 0)
                             {
                                 Console.WriteLine("Division durch 0 entdeckt - leider undefiniert und nicht durchführbar...");
-                                goto EigeneZahl;
+                                goto Nachfrage;
                             }
                             z = x / y;
 
@@ -83,7 +83,7 @@ namespace WunschCalc
                             Console.WriteLine("Hey,... - vielleicht gibt´s ja schon ein Update, welches sie kann - bitte besuchen Sie zu diesem Zweck:");
                             Console.WriteLine();
                             Console.WriteLine("\"http://www.calc-author.example\" - Vielen Dank!");
-                            goto EigeneZahl;
+                            goto Nachfrage;
                             
 
                     }
@@ -94,11 +94,11 @@ namespace WunschCalc
                 {
                     Console.WriteLine();
                     Console.WriteLine("Leider haben Sie einen ungültigen Wert eingegeben - bitte auf Kommapunkt, bzw. Leerzeichen, etc. achten!");
-                    goto EigeneZahl;
+                    goto Nachfrage;
                 }
                 // Reached after a result or after any error; keeps asking until 'j' or 'n' is
                 // pressed, ignoring other keys.
-                EigeneZahl:
+                Nachfrage:
                 for (; ; )
 
                 {
